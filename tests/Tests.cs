@@ -217,7 +217,9 @@ internal static unsafe class Tests
         byte* tree = (byte*)@new(16u);
         *(int*)(tree + 4) = (int)tree;
         std.nh._Node* node = clf((std.ni*)tree);
-        Eq("3 links to head", (*cih(node) == (int)tree && *cii(node) == (int)tree && *cij(node) == (int)tree ? 3 : 0) + " links to head");
+        Eq((int)tree, *cih(node));
+        Eq((int)tree, *cii(node));
+        Eq((int)tree, *cij(node));
         Eq(0, *cif(node) | *cig(node));
     }
 
