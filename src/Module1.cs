@@ -5,20 +5,17 @@ internal partial class Module1
 {
     internal static unsafe void cke(std.ap* _First, std.ap* _Last, std.kv* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag tag = cln(_First, _Last);
-        cke(_First, _Last, _Al, tag);
+        cke(_First, _Last, _Al, cln(_First, _Last));
     }
 
     internal static unsafe int* ckf(int* _First, int* _Last, int* _Dest)
     {
-        std._Scalar_ptr_iterator_tag tag = clm(_First, _Dest);
-        return ckf(_First, _Last, _Dest, tag);
+        return ckf(_First, _Last, _Dest, clm(_First, _Dest));
     }
 
     internal static unsafe void ckg(int* _First, int* _Last, std.lb* _Al)
     {
-        std._Scalar_ptr_iterator_tag tag = clm(_First, _Last);
-        ckg(_First, _Last, _Al, tag);
+        ckg(_First, _Last, _Al, clm(_First, _Last));
     }
 
     internal static unsafe void cki(std.kv* _Alval, std.ap* _Pdest)
@@ -664,20 +661,17 @@ internal partial class Module1
 
     internal static unsafe void cqm(bec.NodeId* _First, bec.NodeId* _Last, std.py* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag tag = cre(_First, _Last);
-        cqm(_First, _Last, _Al, tag);
+        cqm(_First, _Last, _Al, cre(_First, _Last));
     }
 
     internal static unsafe void cqn(bec.ToolbarItem* _First, bec.ToolbarItem* _Last, std.qa* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag tag = crf(_First, _Last);
-        cqn(_First, _Last, _Al, tag);
+        cqn(_First, _Last, _Al, crf(_First, _Last));
     }
 
     internal static unsafe bec.MenuItem* cqo(bec.MenuItem* _First, bec.MenuItem* _Last, bec.MenuItem* _Dest)
     {
-        std._Nonscalar_ptr_iterator_tag tag = ctl(_First, _Dest);
-        return cqo(_First, _Last, _Dest, tag);
+        return cqo(_First, _Last, _Dest, ctl(_First, _Dest));
     }
 
     internal static unsafe bec.MenuItem* cqp(std.js* a, bec.MenuItem* _First, bec.MenuItem* _Last, bec.MenuItem* _Ptr)
@@ -786,8 +780,7 @@ internal partial class Module1
 
     internal static unsafe bec.MenuItem* crg(bec.MenuItem* _First, bec.MenuItem* _Last, bec.MenuItem* _Dest, std.kz* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag tag = ctl(_First, _Dest);
-        return crq(_First, _Last, _Dest, _Al, crp(_First), tag);
+        return crq(_First, _Last, _Dest, _Al, crp(_First), ctl(_First, _Dest));
     }
 
     internal static unsafe boost.be* cri(boost.be* f, boost.signals2.detail.value_tag __unnamed001)
@@ -922,14 +915,10 @@ internal partial class Module1
     internal static unsafe string ctb(std.ap* str)
     {
         string result;
-        string s = null;
         if (bxo(str) == 0u)
             result = "";
         else if (bxr(str, (sbyte)'\r', 0u) == zl)
-        {
-            s = new string(bxs(str), 0, (int)bxx(str), Encoding.UTF8);
-            result = s.Replace("\n", "\r\n");
-        }
+            result = new string(bxs(str), 0, (int)bxx(str), Encoding.UTF8).Replace("\n", "\r\n");
         else
             result = new string(bxs(str), 0, (int)bxx(str), Encoding.UTF8);
         return result;
