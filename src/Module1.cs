@@ -105,9 +105,9 @@ internal partial class Module1
     internal static unsafe std.nh._Node* clf(std.ni* a)
     {
         std.nh._Node* node = cju((std.nj*)((byte*)a + 12), 1u);
-        *(int*)cih(node) = *(int*)((byte*)a + 4);
-        *(int*)cii(node) = *(int*)((byte*)a + 4);
-        *(int*)cij(node) = *(int*)((byte*)a + 4);
+        *cih(node) = *(int*)((byte*)a + 4);
+        *cii(node) = *(int*)((byte*)a + 4);
+        *cij(node) = *(int*)((byte*)a + 4);
         *cif(node) = 0;
         *cig(node) = 0;
         return node;
@@ -240,13 +240,13 @@ internal partial class Module1
 
     internal static unsafe std.bx* cmk(std.bx* a)
     {
-        *(int*)a = *(int*)chu(*(int*)a);
+        *(int*)a = *chu(*(int*)a);
         return a;
     }
 
     internal static unsafe std.aw* cmm(std.aw* a)
     {
-        *(int*)a = *(int*)cdu(*(int*)a);
+        *(int*)a = *cdu(*(int*)a);
         return a;
     }
 
@@ -257,13 +257,13 @@ internal partial class Module1
 
     internal static unsafe std.ax* cmo(std.ax* a)
     {
-        *(int*)a = *(int*)cec(*(int*)a);
+        *(int*)a = *cec(*(int*)a);
         return a;
     }
 
     internal static unsafe std.ax* cmp(std.ax* a)
     {
-        *(int*)a = *(int*)ced(*(int*)a);
+        *(int*)a = *ced(*(int*)a);
         return a;
     }
 
